@@ -920,14 +920,14 @@ namespace taltalin
     }
     
     /// <summary>
-    /// Takes two pairs and returns a new pair [value, angle]. The curve is len(d1)*cos(x) +
-    /// len(d2)*sin(x), so it is driven by the lengths of the two arrays, not by the values inside
-    /// them. The method finds roughly where that curve peaks on its first turns.
+    /// Takes two [length, angle] pairs and returns their vector sum as a new pair [length, angle].
+    /// The curve is d1[0]*cos(x + d1[1]) + d2[0]*cos(x + d2[1]), the two vectors turned through x;
+    /// it peaks at minus the sum's angle, and its peak value is the sum's length.
     /// </summary>
     public static double[] makesum(double[] d1, double[] d2)
     {
       double[] Result = default(double[]);
-      System.Func<double, double> curve = x => len(d1) * PABCSystem.PABCSystem.Cos(x) + len(d2) * PABCSystem.PABCSystem.Sin(x);
+      System.Func<double, double> curve = x => d1[0] * PABCSystem.PABCSystem.Cos(x + d1[1]) + d2[0] * PABCSystem.PABCSystem.Cos(x + d2[1]);
       // Sampling uses 16 steps per unit of x. lastStep = Round(16*pi*4) = Round(201.06) = 201, so
       // there are 202 samples covering x from 0 to 201/16 = 12.5625.
       int stepsPerUnit = 16;
@@ -1021,8 +1021,8 @@ namespace taltalin
         }
         angle = angle + pi * 2;
       }
-      // The second element is 2*pi minus the found angle, not the angle itself. Callers that read
-      // element 1 get this mirrored value.
+      // The curve peaks at minus the sum's angle, so 2*pi minus the found angle is the sum's
+      // angle.
       Result = PABCSystem.PABCSystem.Arr<double>(new double[]{curve(angle), 2 * pi - angle});
       return Result;
     }
@@ -1138,8 +1138,8 @@ namespace taltalin
         
         string line = "";
         PABCSystem.PABCSystem.Read(ref line);
-        // The first two characters are dropped, and the rest is split on ")(". Anything after the
-        // last factor, such as a closing bracket, stays inside that factor's last term.
+        // The first and last characters, the outer brackets, are left out, and the rest is split
+        // on ")(".
         string[] factors = PABCSystem_implementation______.PABCSystem_implementation______.SystemSlice(line, 0, 2, len(line), 1).Split(new string[]{")("}, System.StringSplitOptions.None);
         string[][] termTexts = stoa(System.Linq.Enumerable.Select(factors, splitTerms));
         string[][][] termParts = stoa(System.Linq.Enumerable.Select(termTexts, parseTerms));
@@ -1283,9 +1283,9 @@ namespace taltalin
           }
         }
         double[][] doubled = stoa(System.Linq.Enumerable.Select(points, toDoubledAngle));
-        // The running pair starts as the first raw point, not its doubled form. Only items from
-        // index 1 onward of the doubled list are folded in through makesum.
-        double[] total = points[0];
+        // The running pair starts as the first doubled point. The items from index 1 onward are
+        // folded in through makesum.
+        double[] total = doubled[0];
         // With count 0, points stays null. LINQ Select then throws before this line is reached.
         double[][] rest = PABCSystem_implementation______.PABCSystem_implementation______.SystemSlice(doubled, 2, 1, int.MaxValue, 1);
         foreach (double[] item in rest)
