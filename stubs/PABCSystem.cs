@@ -5,7 +5,6 @@ namespace PABCSystem
   using System;
   using System.Collections;
   using System.Collections.Generic;
-  using System.Globalization;
   using System.Linq;
 
   public static class PABCSystem
@@ -38,7 +37,7 @@ namespace PABCSystem
       {
         text += (char)input.Read();
       }
-      x = int.Parse(text, CultureInfo.InvariantCulture);
+      x = int.Parse(text);
     }
 
     public static void Read(ref string x)
@@ -52,7 +51,8 @@ namespace PABCSystem
     }
 
     /// <summary>
-    /// An array is written as its items between brackets, separated by commas; numbers with a dot.
+    /// An array is written as its items between brackets, separated by commas. Numbers follow the
+    /// culture that cd() sets, so they are written with a dot.
     /// </summary>
     static string Text(object item)
     {
@@ -60,7 +60,7 @@ namespace PABCSystem
       {
         return "[" + string.Join(",", array.Cast<object>().Select(Text)) + "]";
       }
-      return Convert.ToString(item, CultureInfo.InvariantCulture);
+      return Convert.ToString(item);
     }
 
     public static string bz(string text, object value)
