@@ -7,7 +7,8 @@ namespace taltalin.Tests
   // One class, because these tests swap Console.In and Console.Out and xunit runs classes in parallel.
   public class ProgramTests
   {
-    static string[] Run(string input)
+    // Runs action with input as Console.In and gives what it wrote to Console.Out.
+    static string Capture(string input, Action action)
     {
       TextReader oldIn = Console.In;
       TextWriter oldOut = Console.Out;
@@ -16,14 +17,19 @@ namespace taltalin.Tests
       Console.SetOut(output);
       try
       {
-        Program.Main();
+        action();
       }
       finally
       {
         Console.SetIn(oldIn);
         Console.SetOut(oldOut);
       }
-      return output.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
+      return output.ToString();
+    }
+
+    static string[] Run(string input)
+    {
+      return Capture(input, Program.Main).Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
     }
 
     static double Slope(string line, string prefix)
@@ -83,18 +89,10 @@ namespace taltalin.Tests
     [Fact]
     public void IntOfMalformedTextReportsAndGivesZero()
     {
-      TextWriter oldOut = Console.Out;
-      StringWriter output = new StringWriter();
-      Console.SetOut(output);
-      try
-      {
-        Assert.Equal(0, Program.@int("1))"));
-      }
-      finally
-      {
-        Console.SetOut(oldOut);
-      }
-      Assert.Equal("error in int", output.ToString().Trim());
+      int value = -1;
+      string printed = Capture("", () => value = Program.@int("1))"));
+      Assert.Equal(0, value);
+      Assert.Equal("error in int", printed.Trim());
     }
   }
 }
