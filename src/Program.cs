@@ -24,7 +24,7 @@ namespace taltalin
       initModules();
       initGlobals();
       run();
-      PABCSystem_implementation______.PABCSystem_implementation______.ce();
+      PABCSystem_implementation______.PABCSystem_implementation______.FinalizeModule();
     }
     
     public static int len(string q)
@@ -1085,7 +1085,7 @@ namespace taltalin
     {
       int[] Result;
       int[] term = a;
-      Result = PABCSystem.PABCSystem.Arr<int>(new int[]{term[0], tocache(PABCSystem.PABCSystem.bz(PABCSystem.PABCSystem.bz("x^", term[1]) + "y^", term[2]))});
+      Result = PABCSystem.PABCSystem.Arr<int>(new int[]{term[0], tocache(PABCSystem.PABCSystem.Concat(PABCSystem.PABCSystem.Concat("x^", term[1]) + "y^", term[2]))});
       return Result;
     }
     
@@ -1303,11 +1303,11 @@ namespace taltalin
         // 1 where the boundary allows.
         if (((pi / 4 < direction) && (direction < 3 * pi / 4)) == true)
         {
-          PABCSystem.PABCSystem.Println(new object[]{string.Concat(PABCSystem.PABCSystem.bz("y=", PABCSystem.PABCSystem.Tan(pi / 2 - direction)), "*x")});
+          PABCSystem.PABCSystem.Println(new object[]{string.Concat(PABCSystem.PABCSystem.Concat("y=", PABCSystem.PABCSystem.Tan(pi / 2 - direction)), "*x")});
         }
         else
         {
-          PABCSystem.PABCSystem.Println(new object[]{string.Concat(PABCSystem.PABCSystem.bz("x=", PABCSystem.PABCSystem.Tan(direction)), "*y")});
+          PABCSystem.PABCSystem.Println(new object[]{string.Concat(PABCSystem.PABCSystem.Concat("x=", PABCSystem.PABCSystem.Tan(direction)), "*y")});
         }
       }
     }
@@ -1324,8 +1324,8 @@ namespace taltalin
         PABCSystem.PABCSystem.IsConsoleApplication = true;
         PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
         PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");
-        PABCSystem_implementation______.PABCSystem_implementation______.cd();
-        PABCExtensions_implementation______.PABCExtensions_implementation______.cg();
+        PABCSystem_implementation______.PABCSystem_implementation______.InitModule();
+        PABCExtensions_implementation______.PABCExtensions_implementation______.InitModule();
       }
     }
     

@@ -52,7 +52,7 @@ namespace PABCSystem
 
     /// <summary>
     /// An array is written as its items between brackets, separated by commas. Numbers follow the
-    /// culture that cd() sets, so they are written with a dot.
+    /// culture that InitModule() sets, so they are written with a dot.
     /// </summary>
     static string Text(object item)
     {
@@ -63,7 +63,7 @@ namespace PABCSystem
       return Convert.ToString(item);
     }
 
-    public static string bz(string text, object value)
+    public static string Concat(string text, object value)
     {
       return text + Text(value);
     }
@@ -157,7 +157,7 @@ namespace PABCSystem_implementation______
     /// <summary>
     /// Runtime setup: numbers are written with a dot, whatever the machine's culture.
     /// </summary>
-    public static void cd()
+    public static void InitModule()
     {
       CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
       CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
@@ -166,7 +166,7 @@ namespace PABCSystem_implementation______
     /// <summary>
     /// Runtime shutdown: flushes standard output and closes nothing.
     /// </summary>
-    public static void ce()
+    public static void FinalizeModule()
     {
       Console.Out.Flush();
     }
@@ -211,7 +211,7 @@ namespace PABCExtensions_implementation______
     /// <summary>
     /// The extensions' setup; the stand-in has nothing to set up.
     /// </summary>
-    public static void cg()
+    public static void InitModule()
     {
     }
   }
