@@ -872,49 +872,49 @@ namespace taltalin
     }
     
     /// <summary>
-    /// This is a two-argument arctangent with a as the vertical and s as the horizontal component.
+    /// This is a two-argument arctangent with y as the vertical and x as the horizontal component.
     /// Results lie in (-pi, pi]. Example: atan2(1, -1) = ArcTan(-1) + pi = 3*pi/4.
     /// </summary>
-    public static double atan2(double a, double s)
+    public static double atan2(double y, double x)
     {
       // If either argument is NaN, no branch matches and the default 0 is returned.
       double Result = default(double);
-      if (((a < 0) && (s < 0)) == true)
+      if (y < 0 && x < 0)
       {
-        Result = PABCSystem.PABCSystem.ArcTan(a / s) - pi;
+        Result = PABCSystem.PABCSystem.ArcTan(y / x) - pi;
       }
-      if (((a < 0) && (s == 0)) == true)
+      if (y < 0 && x == 0)
       {
-        Result = (-pi / 2);
+        Result = -pi / 2;
       }
-      if (((a < 0) && (s > 0)) == true)
+      if (y < 0 && x > 0)
       {
-        Result = PABCSystem.PABCSystem.ArcTan(a / s);
+        Result = PABCSystem.PABCSystem.ArcTan(y / x);
       }
-      // Whenever a is 0, the result is 0, even when s is negative.
-      if (((a == 0) && (s < 0)) == true)
-      {
-        Result = 0;
-      }
-      if (((a == 0) && (s == 0)) == true)
+      // Whenever y is 0, the result is 0, even when x is negative.
+      if (y == 0 && x < 0)
       {
         Result = 0;
       }
-      if (((a == 0) && (s > 0)) == true)
+      if (y == 0 && x == 0)
       {
         Result = 0;
       }
-      if (((a > 0) && (s < 0)) == true)
+      if (y == 0 && x > 0)
       {
-        Result = PABCSystem.PABCSystem.ArcTan(a / s) + pi;
+        Result = 0;
       }
-      if (((a > 0) && (s == 0)) == true)
+      if (y > 0 && x < 0)
+      {
+        Result = PABCSystem.PABCSystem.ArcTan(y / x) + pi;
+      }
+      if (y > 0 && x == 0)
       {
         Result = pi / 2;
       }
-      if (((a > 0) && (s > 0)) == true)
+      if (y > 0 && x > 0)
       {
-        Result = PABCSystem.PABCSystem.ArcTan(a / s);
+        Result = PABCSystem.PABCSystem.ArcTan(y / x);
       }
       return Result;
     }
@@ -1331,7 +1331,7 @@ namespace taltalin
     
     public static void initGlobals()
     {
-      pi = 3.141592653589793;
+      pi = Math.PI;
     }
   }
 }
