@@ -189,7 +189,7 @@ namespace taltalin
       System.Array.Resize<string>(ref a, newLength);
       while (index < newLength)
       {
-        if (a[index] == null || object.ReferenceEquals(a[index], "") == true)
+        if (a[index] == null || object.ReferenceEquals(a[index], ""))
         {
           a[index] = "";
         }
@@ -851,7 +851,7 @@ namespace taltalin
     {
       int Result;
       int value = 0;
-      if (int.TryParse(q, out value) == false)
+      if (!int.TryParse(q, out value))
       {
         PABCSystem.PABCSystem.Println(new object[]{"error in int"});
       }
@@ -1005,20 +1005,12 @@ namespace taltalin
       double angle = ((low + high) / 2);
       // These loops fold the midpoint into [0, 2*pi]. For example, 7.0 becomes 7.0 - 6.2832 =
       // 0.7168.
-      while (true)
+      while (angle > pi * 2)
       {
-        if ((angle > pi * 2) == false)
-        {
-          break;
-        }
         angle = angle - pi * 2;
       }
-      while (true)
+      while (angle < 0)
       {
-        if ((angle < 0) == false)
-        {
-          break;
-        }
         angle = angle + pi * 2;
       }
       // The curve peaks at minus the sum's angle, so 2*pi minus the found angle is the sum's
@@ -1215,7 +1207,7 @@ namespace taltalin
           {
             int y = (int)(row - 1);
             int x = (int)(column - 1);
-            if (((y == 0) && (0 == x)) == true)
+            if (y == 0 && x == 0)
             {
               // The start cell's predecessor is (-1, -1). The backtrack loop stops on that
               // sentinel.
@@ -1246,12 +1238,8 @@ namespace taltalin
         // grid is null.
         int[] position = PABCSystem.PABCSystem.Arr<int>(new int[]{len(grid) - 1, len(grid[0]) - 1});
         int[][] route = emparr(emparr(0));
-        while (true)
+        while (position[0] != -1 || position[1] != -1)
         {
-          if ((position[0] != -1 || position[1] != -1) == false)
-          {
-            break;
-          }
           push_back(ref route, position);
           position = PABCSystem.PABCSystem.Arr<int>(new int[]{paths[position[0]][position[1]][1], paths[position[0]][position[1]][2]});
         }
@@ -1301,7 +1289,7 @@ namespace taltalin
         // Directions strictly between pi/4 and 3*pi/4 print as y = k*x with k = tan(pi/2 - d). All
         // other directions print as x = k*y. This keeps the printed slope's magnitude at or below
         // 1 where the boundary allows.
-        if (((pi / 4 < direction) && (direction < 3 * pi / 4)) == true)
+        if (pi / 4 < direction && direction < 3 * pi / 4)
         {
           PABCSystem.PABCSystem.Println(new object[]{string.Concat(PABCSystem.PABCSystem.Concat("y=", PABCSystem.PABCSystem.Tan(pi / 2 - direction)), "*x")});
         }
@@ -1318,7 +1306,7 @@ namespace taltalin
     /// </summary>
     public static void initModules()
     {
-      if (initialized == false)
+      if (!initialized)
       {
         initialized = true;
         PABCSystem.PABCSystem.IsConsoleApplication = true;
