@@ -950,7 +950,7 @@ namespace taltalin
       // fewer values.
       for (int first = 0; first <= lastSample; first += 1)
       {
-        push_back(ref sums, (double)0);
+        push_back(ref sums, 0);
         windowLast = PABCSystem.PABCSystem.Min(first + windowSize - 1, len(samples) - 1);
         for (int k = first; k <= windowLast; k += 1)
         {
@@ -958,7 +958,7 @@ namespace taltalin
           sums[lastSum] = sums[lastSum] + samples[k][0];
         }
       }
-      double best = (double)(sums[0]);
+      double best = sums[0];
       int bestIndex = 0;
       int lastSumIndex = len(sums) - 1;
       // The comparison is strict, so on equal sums the earliest window wins.
@@ -966,16 +966,16 @@ namespace taltalin
       {
         if (sums[k] > best)
         {
-          best = (double)(sums[k]);
+          best = sums[k];
           bestIndex = k;
         }
       }
-      int start = (int)(bestIndex);
+      int start = bestIndex;
       // This keeps only the samples of the winning window. With windowSize 4 it spans 3/16 =
       // 0.1875 in x, from samples[0][1] to the last sample's x.
       samples = PABCSystem_implementation______.PABCSystem_implementation______.SystemSlice(samples, 0, start, start + windowSize, 1);
-      double low = (double)(samples[0][1]);
-      double high = (double)(samples[len(samples) - 1][1]);
+      double low = samples[0][1];
+      double high = samples[len(samples) - 1][1];
       int iterations = 64;
       double nearHigh;
       double nearLow;
@@ -988,21 +988,21 @@ namespace taltalin
         nearLow = (high + low + low) / 3;
         if (curve(nearHigh) < curve(nearLow))
         {
-          high = (double)(nearHigh);
+          high = nearHigh;
         }
         if (curve(nearHigh) > curve(nearLow))
         {
-          low = (double)(nearLow);
+          low = nearLow;
         }
         // When the two probe values are equal, both bounds move inward, so the bracket shrinks to
         // one third in that pass.
         if (curve(nearHigh) == curve(nearLow))
         {
-          high = (double)(nearHigh);
-          low = (double)(nearLow);
+          high = nearHigh;
+          low = nearLow;
         }
       }
-      double angle = ((low + high) / 2);
+      double angle = (low + high) / 2;
       // These loops fold the midpoint into [0, 2*pi]. For example, 7.0 becomes 7.0 - 6.2832 =
       // 0.7168.
       while (angle > pi * 2)
@@ -1126,7 +1126,7 @@ namespace taltalin
       {
         PABCSystem.TypedSet keys = default(PABCSystem.TypedSet);
         PABCSystem.PABCSystem.TypedSetInit(ref keys);
-        PABCSystem.TypedSet orderedKeys = new PABCSystem.TypedSet((object)null, (object)null);
+        PABCSystem.TypedSet orderedKeys = new PABCSystem.TypedSet(null, null);
         
         string line = "";
         PABCSystem.PABCSystem.Read(ref line);
@@ -1205,8 +1205,8 @@ namespace taltalin
           push_back(ref paths, emparr(emparr(0)));
           for (int column = 1; column <= columns; column += 1)
           {
-            int y = (int)(row - 1);
-            int x = (int)(column - 1);
+            int y = row - 1;
+            int x = column - 1;
             if (y == 0 && x == 0)
             {
               // The start cell's predecessor is (-1, -1). The backtrack loop stops on that
@@ -1267,7 +1267,7 @@ namespace taltalin
           {
             int coordinate = 0;
             PABCSystem.PABCSystem.Read(ref coordinate);
-            push_back(ref points[index - 1], (double)(coordinate));
+            push_back(ref points[index - 1], coordinate);
           }
         }
         double[][] doubled = stoa(System.Linq.Enumerable.Select(points, toDoubledAngle));
