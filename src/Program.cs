@@ -601,10 +601,9 @@ namespace taltalin
       return Result;
     }
     
-    public static int[] tarrOfInt(int a)
+    public static int[] tarrOfInt(int item)
     {
       int[] Result;
-      int item = a;
       Result = tarr(item);
       return Result;
     }
@@ -615,10 +614,9 @@ namespace taltalin
       return Result;
     }
     
-    public static int[][] tarrOfInt1(int[] a)
+    public static int[][] tarrOfInt1(int[] item)
     {
       int[][] Result;
-      int[] item = a;
       Result = tarr(item);
       return Result;
     }
@@ -629,10 +627,9 @@ namespace taltalin
       return Result;
     }
     
-    public static int[][][] tarrOfInt2(int[][] a)
+    public static int[][][] tarrOfInt2(int[][] item)
     {
       int[][][] Result;
-      int[][] item = a;
       Result = tarr(item);
       return Result;
     }
@@ -643,10 +640,9 @@ namespace taltalin
       return Result;
     }
     
-    public static int[][][][] tarrOfInt3(int[][][] a)
+    public static int[][][][] tarrOfInt3(int[][][] item)
     {
       int[][][][] Result;
-      int[][][] item = a;
       Result = tarr(item);
       return Result;
     }
@@ -657,10 +653,9 @@ namespace taltalin
       return Result;
     }
     
-    public static int[][][][][] tarrOfInt4(int[][][][] a)
+    public static int[][][][][] tarrOfInt4(int[][][][] item)
     {
       int[][][][][] Result;
-      int[][][][] item = a;
       Result = tarr(item);
       return Result;
     }
@@ -678,10 +673,9 @@ namespace taltalin
       return Result;
     }
     
-    public static double[] tarrOfDouble(double a)
+    public static double[] tarrOfDouble(double item)
     {
       double[] Result;
-      double item = a;
       Result = tarr(item);
       return Result;
     }
@@ -692,10 +686,9 @@ namespace taltalin
       return Result;
     }
     
-    public static double[][] tarrOfDouble1(double[] a)
+    public static double[][] tarrOfDouble1(double[] item)
     {
       double[][] Result;
-      double[] item = a;
       Result = tarr(item);
       return Result;
     }
@@ -706,10 +699,9 @@ namespace taltalin
       return Result;
     }
     
-    public static double[][][] tarrOfDouble2(double[][] a)
+    public static double[][][] tarrOfDouble2(double[][] item)
     {
       double[][][] Result;
-      double[][] item = a;
       Result = tarr(item);
       return Result;
     }
@@ -720,10 +712,9 @@ namespace taltalin
       return Result;
     }
     
-    public static double[][][][] tarrOfDouble3(double[][][] a)
+    public static double[][][][] tarrOfDouble3(double[][][] item)
     {
       double[][][][] Result;
-      double[][][] item = a;
       Result = tarr(item);
       return Result;
     }
@@ -734,10 +725,9 @@ namespace taltalin
       return Result;
     }
     
-    public static double[][][][][] tarrOfDouble4(double[][][][] a)
+    public static double[][][][][] tarrOfDouble4(double[][][][] item)
     {
       double[][][][][] Result;
-      double[][][][] item = a;
       Result = tarr(item);
       return Result;
     }
@@ -1019,53 +1009,47 @@ namespace taltalin
       return Result;
     }
     
-    public static string[] splitTerms(string a)
+    public static string[] splitTerms(string text)
     {
       string[] Result;
-      string text = a;
       // Only '+' separates terms. A minus sign stays part of the coefficient text, so "-2" parses
       // as -2.
       Result = text.Split(new char[]{'+'});
       return Result;
     }
     
-    public static string[][] parseTerms(string[] a)
+    public static string[][] parseTerms(string[] terms)
     {
       string[][] Result;
-      string[] terms = a;
       Result = stoa(System.Linq.Enumerable.Select(terms, parseMonomial));
       return Result;
     }
     
-    public static string[] parseMonomial(string a)
+    public static string[] parseMonomial(string text)
     {
       string[] Result;
-      string text = a;
       // A term without "x^" or without "y^" makes index [1] go out of range and throws.
       Result = PABCSystem.PABCSystem.Arr<string>(new string[]{text.Split(new string[]{"x^"}, System.StringSplitOptions.None)[0], text.Split(new string[]{"x^"}, System.StringSplitOptions.None)[1].Split(new string[]{"y^"}, System.StringSplitOptions.None)[0], text.Split(new string[]{"y^"}, System.StringSplitOptions.None)[1]});
       return Result;
     }
     
-    public static int[][] termsToInts(string[][] a)
+    public static int[][] termsToInts(string[][] terms)
     {
       int[][] Result;
-      string[][] terms = a;
       Result = stoa(System.Linq.Enumerable.Select(terms, monomialToInts));
       return Result;
     }
     
-    public static int[] monomialToInts(string[] a)
+    public static int[] monomialToInts(string[] parts)
     {
       int[] Result;
-      string[] parts = a;
       Result = stoa(System.Linq.Enumerable.Select(parts, toInt));
       return Result;
     }
     
-    public static int toInt(string a)
+    public static int toInt(string text)
     {
       int Result;
-      string text = a;
       Result = @int(text);
       return Result;
     }
@@ -1073,10 +1057,9 @@ namespace taltalin
     /// <summary>
     /// The result is [coefficient, cache index]. The exponents survive only inside the cached text.
     /// </summary>
-    public static int[] cacheMonomial(int[] a)
+    public static int[] cacheMonomial(int[] term)
     {
       int[] Result;
-      int[] term = a;
       Result = PABCSystem.PABCSystem.Arr<int>(new int[]{term[0], tocache(PABCSystem.PABCSystem.Concat(PABCSystem.PABCSystem.Concat("x^", term[1]) + "y^", term[2]))});
       return Result;
     }
@@ -1084,10 +1067,9 @@ namespace taltalin
     /// <summary>
     /// This is the key selector for ToDictionary and returns the text unchanged.
     /// </summary>
-    public static string keyOf(string a)
+    public static string keyOf(string text)
     {
       string Result = default(string);
-      string text = a;
       Result = text;
       return Result;
     }
@@ -1095,10 +1077,9 @@ namespace taltalin
     /// <summary>
     /// This is the value selector for ToDictionary and gives every key a starting coefficient of 0.
     /// </summary>
-    public static int zeroOf(string a)
+    public static int zeroOf(string text)
     {
       int Result = default(int);
-      string text = a;
       Result = 0;
       return Result;
     }
@@ -1107,10 +1088,9 @@ namespace taltalin
     /// This maps a point (x, y) to [x*x + y*y, pi - 2*atan2(y, x)], a squared length plus a
     /// doubled, reflected angle. Example: (1, 1) gives [2, pi - pi/2] = [2, pi/2].
     /// </summary>
-    public static double[] toDoubledAngle(double[] a)
+    public static double[] toDoubledAngle(double[] point)
     {
       double[] Result;
-      double[] point = a;
       Result = PABCSystem.PABCSystem.Arr<double>(new double[]{1.0 * point[0] * point[0] + point[1] * point[1], pi - atan2(point[1], point[0]) * 2});
       return Result;
     }
