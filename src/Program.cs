@@ -1091,7 +1091,7 @@ namespace taltalin
     public static double[] toDoubledAngle(double[] point)
     {
       double[] Result;
-      Result = PABCSystem.PABCSystem.Arr<double>(new double[]{1.0 * point[0] * point[0] + point[1] * point[1], pi - atan2(point[1], point[0]) * 2});
+      Result = PABCSystem.PABCSystem.Arr<double>(new double[]{point[0] * point[0] + point[1] * point[1], pi - atan2(point[1], point[0]) * 2});
       return Result;
     }
     
