@@ -1,14 +1,8 @@
 namespace taltalin
 {
   using System;
-  using System.Runtime.CompilerServices;
-  using System.Runtime.Versioning;
-  using System.Security;
-  using System.Security.Permissions;
-  using System.Collections;
   using System.Collections.Generic;
   using System.Linq;
-  using System.Numerics;
   
   public class Program
   {
