@@ -52,7 +52,7 @@ namespace PABCSystem
 
     /// <summary>
     /// An array is written as its items between brackets, separated by commas. Numbers follow the
-    /// culture that InitModule() sets, so they are written with a dot.
+    /// culture that PABCSystem_implementation______.InitModule() sets, so they are written with a dot.
     /// </summary>
     static string Text(object item)
     {
